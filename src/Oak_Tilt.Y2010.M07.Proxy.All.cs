@@ -22,7 +22,10 @@ using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using System.IO;
 using Microsoft.Dss.Core;
+using Microsoft.Ccr.Core;
 using Microsoft.Dss.Core.Attributes;
+using Microsoft.Dss.ServiceModel.Dssp;
+using W3C.Soap;
 
 #endregion 
 
@@ -1654,6 +1657,495 @@ namespace Robotics.Proxy
             this._Channel = reader.ReadInt32();
             this._VolatileMem = reader.ReadBoolean();
             return this;
+        }
+    }
+    #endregion
+    
+    #endregion
+    
+    #region Operations
+    
+    #region Oak_TiltOperations
+    
+    /// <summary>
+    /// Oak_TiltOperations: the operations port of the Oak_Tilt contract
+    /// </summary>
+    public class Oak_TiltOperations : PortSet
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public Oak_TiltOperations() : base(
+            typeof(Get),
+            typeof(SetReportMode),
+            typeof(GetReportMode),
+            typeof(SetLedMode),
+            typeof(GetLedMode),
+            typeof(SetReportRate),
+            typeof(GetReportRate),
+            typeof(SetSampleRate),
+            typeof(GetSampleRate),
+            typeof(SetUserDeviceName),
+            typeof(GetUserDeviceName),
+            typeof(SetUserChannelName),
+            typeof(GetUserChannelName),
+            typeof(SetRegisterValue),
+            typeof(GetRegisterValue),
+            typeof(SetSensorStatus),
+            typeof(GetSensorStatus),
+            typeof(SetSensitivity),
+            typeof(GetSensitivity),
+            typeof(SetReadMode),
+            typeof(GetReadMode),
+            typeof(SetOTPUserRegister),
+            typeof(GetOTPUserRegister),
+            typeof(SetOTPFactoryRegister),
+            typeof(GetOTPFactoryRegister),
+            typeof(ResetToFactoryDefaults))
+        {
+        }
+    }
+    #endregion
+    
+    #region Get
+    
+    /// <summary>
+    /// Get
+    /// </summary>
+    public class Get : Get<GetRequestType, PortSet<Oak_TiltState, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public Get(GetRequestType body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetReportMode
+    
+    /// <summary>
+    /// SetReportMode
+    /// </summary>
+    public class SetReportMode : Update<SetReportModeQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetReportMode(SetReportModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetReportMode
+    
+    /// <summary>
+    /// GetReportMode
+    /// </summary>
+    public class GetReportMode : Query<GetReportModeQuery, PortSet<GetReportModeResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetReportMode(GetReportModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetLedMode
+    
+    /// <summary>
+    /// SetLedMode
+    /// </summary>
+    public class SetLedMode : Update<SetLedModeQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetLedMode(SetLedModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetLedMode
+    
+    /// <summary>
+    /// GetLedMode
+    /// </summary>
+    public class GetLedMode : Query<GetLedModeQuery, PortSet<GetLedModeResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetLedMode(GetLedModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetReportRate
+    
+    /// <summary>
+    /// SetReportRate
+    /// </summary>
+    public class SetReportRate : Update<SetReportRateQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetReportRate(SetReportRateQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetReportRate
+    
+    /// <summary>
+    /// GetReportRate
+    /// </summary>
+    public class GetReportRate : Query<GetReportRateQuery, PortSet<GetReportRateResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetReportRate(GetReportRateQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetSampleRate
+    
+    /// <summary>
+    /// SetSampleRate
+    /// </summary>
+    public class SetSampleRate : Update<SetSampleRateQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetSampleRate(SetSampleRateQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetSampleRate
+    
+    /// <summary>
+    /// GetSampleRate
+    /// </summary>
+    public class GetSampleRate : Query<GetSampleRateQuery, PortSet<GetSampleRateResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetSampleRate(GetSampleRateQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetUserDeviceName
+    
+    /// <summary>
+    /// SetUserDeviceName
+    /// </summary>
+    public class SetUserDeviceName : Update<SetUserDeviceNameQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetUserDeviceName(SetUserDeviceNameQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetUserDeviceName
+    
+    /// <summary>
+    /// GetUserDeviceName
+    /// </summary>
+    public class GetUserDeviceName : Query<GetUserDeviceNameQuery, PortSet<GetUserDeviceNameResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetUserDeviceName(GetUserDeviceNameQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetUserChannelName
+    
+    /// <summary>
+    /// SetUserChannelName
+    /// </summary>
+    public class SetUserChannelName : Update<SetUserChannelNameQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetUserChannelName(SetUserChannelNameQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetUserChannelName
+    
+    /// <summary>
+    /// GetUserChannelName
+    /// </summary>
+    public class GetUserChannelName : Query<GetUserChannelNameQuery, PortSet<GetUserChannelNameResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetUserChannelName(GetUserChannelNameQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetRegisterValue
+    
+    /// <summary>
+    /// SetRegisterValue
+    /// </summary>
+    public class SetRegisterValue : Update<SetRegisterValueQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetRegisterValue(SetRegisterValueQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetRegisterValue
+    
+    /// <summary>
+    /// GetRegisterValue
+    /// </summary>
+    public class GetRegisterValue : Query<GetRegisterValueQuery, PortSet<GetRegisterValueResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetRegisterValue(GetRegisterValueQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetSensorStatus
+    
+    /// <summary>
+    /// SetSensorStatus
+    /// </summary>
+    public class SetSensorStatus : Update<SetSensorStatusQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetSensorStatus(SetSensorStatusQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetSensorStatus
+    
+    /// <summary>
+    /// GetSensorStatus
+    /// </summary>
+    public class GetSensorStatus : Query<GetSensorStatusQuery, PortSet<GetSensorStatusResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetSensorStatus(GetSensorStatusQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetSensitivity
+    
+    /// <summary>
+    /// SetSensitivity
+    /// </summary>
+    public class SetSensitivity : Update<SetSensitivityQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetSensitivity(SetSensitivityQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetSensitivity
+    
+    /// <summary>
+    /// GetSensitivity
+    /// </summary>
+    public class GetSensitivity : Query<GetSensitivityQuery, PortSet<GetSensitivityResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetSensitivity(GetSensitivityQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetReadMode
+    
+    /// <summary>
+    /// SetReadMode
+    /// </summary>
+    public class SetReadMode : Update<SetReadModeQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetReadMode(SetReadModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetReadMode
+    
+    /// <summary>
+    /// GetReadMode
+    /// </summary>
+    public class GetReadMode : Query<GetReadModeQuery, PortSet<GetReadModeResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetReadMode(GetReadModeQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetOTPUserRegister
+    
+    /// <summary>
+    /// SetOTPUserRegister
+    /// </summary>
+    public class SetOTPUserRegister : Update<SetOTPUserRegisterQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetOTPUserRegister(SetOTPUserRegisterQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetOTPUserRegister
+    
+    /// <summary>
+    /// GetOTPUserRegister
+    /// </summary>
+    public class GetOTPUserRegister : Query<GetOTPUserRegisterQuery, PortSet<GetOTPUserRegisterResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetOTPUserRegister(GetOTPUserRegisterQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region SetOTPFactoryRegister
+    
+    /// <summary>
+    /// SetOTPFactoryRegister
+    /// </summary>
+    public class SetOTPFactoryRegister : Update<SetOTPFactoryRegisterQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public SetOTPFactoryRegister(SetOTPFactoryRegisterQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region GetOTPFactoryRegister
+    
+    /// <summary>
+    /// GetOTPFactoryRegister
+    /// </summary>
+    public class GetOTPFactoryRegister : Query<GetOTPFactoryRegisterQuery, PortSet<GetOTPFactoryRegisterResponse, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public GetOTPFactoryRegister(GetOTPFactoryRegisterQuery body) : base(body)
+        {
+        }
+    }
+    #endregion
+    
+    #region ResetToFactoryDefaults
+    
+    /// <summary>
+    /// ResetToFactoryDefaults
+    /// </summary>
+    public class ResetToFactoryDefaults : Update<ResetToFactoryDefaultsQuery, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        
+        ///<summary>
+        ///Constructor
+        ///</summary>
+        public ResetToFactoryDefaults(ResetToFactoryDefaultsQuery body) : base(body)
+        {
         }
     }
     #endregion
