@@ -1,10 +1,14 @@
 // Stand-in for the DSS runtime (Microsoft.Dss.*) and its SOAP fault (W3C.Soap), which cannot be had
 // here: only the types and members that the proxy, the example and the tests use.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using Microsoft.Ccr.Core;
+using Microsoft.Dss.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
+using Microsoft.Dss.Services.Constructor;
+using W3C.Soap;
 
 namespace Microsoft.Dss.Core
 {
@@ -126,7 +130,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
     {
     }
 
-    public class DsspResponsePort<T> : PortSet<T, W3C.Soap.Fault>
+    public class DsspResponsePort<T> : PortSet<T, Fault>
     {
     }
 
@@ -185,10 +189,37 @@ namespace Microsoft.Dss.Services.Constructor
     }
 
     /// <summary>
-    /// The port of the runtime's constructor service.
+    /// The port of the runtime's constructor service. Once a service is started on it, it answers each
+    /// Create for a contract that a service serves with a new address, under which it files that
+    /// service, and any other Create with a Fault. Until then a Create waits on the port.
     /// </summary>
     public class ConstructorPort : Port<Create>
     {
+        internal static readonly ConcurrentDictionary<string, DssCombinedOperationsPort> Directory = new ConcurrentDictionary<string, DssCombinedOperationsPort>();
+
+        readonly Dictionary<string, DssCombinedOperationsPort> _services = new Dictionary<string, DssCombinedOperationsPort>();
+
+        /// <summary>
+        /// Starts a service for the contract, with its main port.
+        /// </summary>
+        public void Serve(string contract, DssCombinedOperationsPort mainPort)
+        {
+            _services[contract] = mainPort;
+            Attach(Construct);
+        }
+
+        void Construct(Create create)
+        {
+            DssCombinedOperationsPort mainPort;
+            if (!_services.TryGetValue(create.Body.Contract, out mainPort))
+            {
+                create.ResponsePort.P1.Post(new Fault());
+                return;
+            }
+            string address = "/" + (create.Body.Service ?? Guid.NewGuid().ToString());
+            Directory[address] = mainPort;
+            create.ResponsePort.P0.Post(new CreateResponse(address));
+        }
     }
 }
 
@@ -199,6 +230,48 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
     /// </summary>
     public static class DsspServiceBase
     {
+        /// <summary>
+        /// A port of type T for the service filed under the address. Each operation posted on it
+        /// reaches the service's own port of that type as over the runtime's wire, and so does the
+        /// answer on its way back.
+        /// </summary>
+        public static T ServiceForwarder<T>(string address) where T : PortSet, new()
+        {
+            PortSet service = Array.Find(ConstructorPort.Directory[address].Metadata, metadata => metadata.Port is T).Port;
+            T forwarder = new T();
+            foreach (IPort port in forwarder.Ports)
+            {
+                port.Attach(operation => Forward((DsspOperation)operation, service));
+            }
+            return forwarder;
+        }
+
+        static void Forward(DsspOperation operation, PortSet service)
+        {
+            DsspOperation received = (DsspOperation)Activator.CreateInstance(operation.GetType(), Wire(operation.Body));
+            foreach (IPort port in received.ResponsePort.Ports)
+            {
+                port.Attach(answer => operation.ResponsePort.PostUnknownType(Wire(answer)));
+            }
+            service.PostUnknownType(received);
+        }
+
+        /// <summary>
+        /// Writes the value with Serialize and reads it into a new instance with Deserialize. What is
+        /// not IDssSerializable passes as it is.
+        /// </summary>
+        static object Wire(object value)
+        {
+            IDssSerializable message = value as IDssSerializable;
+            if (message == null)
+            {
+                return value;
+            }
+            MemoryStream stream = new MemoryStream();
+            message.Serialize(new BinaryWriter(stream));
+            stream.Position = 0;
+            return ((IDssSerializable)Activator.CreateInstance(value.GetType())).Deserialize(new BinaryReader(stream));
+        }
     }
 }
 
