@@ -40,8 +40,8 @@ namespace Robotics.Proxy
     /// <summary>
     /// Oak_TiltState
     /// </summary>
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "Oak_TiltState")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "Oak_TiltState")]
     public class Oak_TiltState : IDssSerializable, ICloneable
     {
         
@@ -205,8 +205,8 @@ namespace Robotics.Proxy
     /// SetReportModeQuery
     /// </summary>
     [Description("Set Report Mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetReportModeQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetReportModeQuery")]
     public class SetReportModeQuery : IDssSerializable, ICloneable
     {
         
@@ -301,8 +301,8 @@ namespace Robotics.Proxy
     /// GetReportModeQuery
     /// </summary>
     [Description("Get Report Mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetReportModeQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetReportModeQuery")]
     public class GetReportModeQuery : IDssSerializable, ICloneable
     {
         
@@ -378,8 +378,8 @@ namespace Robotics.Proxy
     /// GetReportModeResponse
     /// </summary>
     [Description("Get Report Mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetReportModeResponse")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetReportModeResponse")]
     public class GetReportModeResponse : IDssSerializable, ICloneable
     {
         
@@ -451,8 +451,8 @@ namespace Robotics.Proxy
     /// SetLedModeQuery
     /// </summary>
     [Description("Set LED mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetLedModeQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetLedModeQuery")]
     public class SetLedModeQuery : IDssSerializable, ICloneable
     {
         
@@ -544,8 +544,8 @@ namespace Robotics.Proxy
     /// GetLedModeQuery
     /// </summary>
     [Description("Request LED mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetLedModeQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetLedModeQuery")]
     public class GetLedModeQuery : IDssSerializable, ICloneable
     {
         
@@ -618,8 +618,8 @@ namespace Robotics.Proxy
     /// GetLedModeResponse
     /// </summary>
     [Description("The LED mode")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetLedModeResponse")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetLedModeResponse")]
     public class GetLedModeResponse : IDssSerializable, ICloneable
     {
         
@@ -691,8 +691,8 @@ namespace Robotics.Proxy
     /// SetReportRateQuery
     /// </summary>
     [Description("Set report rate")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetReportRateQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetReportRateQuery")]
     public class SetReportRateQuery : IDssSerializable, ICloneable
     {
         
@@ -786,8 +786,8 @@ namespace Robotics.Proxy
     /// GetReportRateQuery
     /// </summary>
     [Description("Get Report rate")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetReportRateQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetReportRateQuery")]
     public class GetReportRateQuery : IDssSerializable, ICloneable
     {
         
@@ -860,8 +860,8 @@ namespace Robotics.Proxy
     /// GetReportRateResponse
     /// </summary>
     [Description("The report rate of the device")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetReportRateResponse")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetReportRateResponse")]
     public class GetReportRateResponse : IDssSerializable, ICloneable
     {
         
@@ -933,8 +933,8 @@ namespace Robotics.Proxy
     /// SetSampleRateQuery
     /// </summary>
     [Description("Set Sample rate")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetSampleRateQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetSampleRateQuery")]
     public class SetSampleRateQuery : IDssSerializable, ICloneable
     {
         
@@ -1026,8 +1026,8 @@ namespace Robotics.Proxy
     /// GetSampleRateQuery
     /// </summary>
     [Description("Get Sample rate")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetSampleRateQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetSampleRateQuery")]
     public class GetSampleRateQuery : IDssSerializable, ICloneable
     {
         
@@ -1100,8 +1100,8 @@ namespace Robotics.Proxy
     /// GetSampleRateResponse
     /// </summary>
     [Description("The sample rate of the device")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetSampleRateResponse")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetSampleRateResponse")]
     public class GetSampleRateResponse : IDssSerializable, ICloneable
     {
         
@@ -1173,8 +1173,8 @@ namespace Robotics.Proxy
     /// SetUserDeviceNameQuery
     /// </summary>
     [Description("Set User Device Name")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetUserDeviceNameQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetUserDeviceNameQuery")]
     public class SetUserDeviceNameQuery : IDssSerializable, ICloneable
     {
         
@@ -1284,8 +1284,8 @@ namespace Robotics.Proxy
     /// GetUserDeviceNameQuery
     /// </summary>
     [Description("Get User Device Name")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetUserDeviceNameQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetUserDeviceNameQuery")]
     public class GetUserDeviceNameQuery : IDssSerializable, ICloneable
     {
         
@@ -1358,8 +1358,8 @@ namespace Robotics.Proxy
     /// GetUserDeviceNameResponse
     /// </summary>
     [Description("The user name of the device")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetUserDeviceNameResponse")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetUserDeviceNameResponse")]
     public class GetUserDeviceNameResponse : IDssSerializable, ICloneable
     {
         
@@ -1447,8 +1447,8 @@ namespace Robotics.Proxy
     /// SetUserChannelNameQuery
     /// </summary>
     [Description("Set User Channel Name")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "SetUserChannelNameQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "SetUserChannelNameQuery")]
     public class SetUserChannelNameQuery : IDssSerializable, ICloneable
     {
         
@@ -1574,8 +1574,8 @@ namespace Robotics.Proxy
     /// GetUserChannelNameQuery
     /// </summary>
     [Description("Get User Channel Name")]
-    [DataContract(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html")]
-    [XmlRoot(Namespace = "http://schemas.lanbemex.example/2009/01/oak_tilt.html", ElementName = "GetUserChannelNameQuery")]
+    [DataContract(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html")]
+    [XmlRoot(Namespace = "http://schemas.lanbemex.com/2009/01/oak_tilt.html", ElementName = "GetUserChannelNameQuery")]
     public class GetUserChannelNameQuery : IDssSerializable, ICloneable
     {
         

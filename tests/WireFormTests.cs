@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml.Serialization;
 using Microsoft.Dss.Core;
 using Xunit;
 
@@ -57,6 +58,18 @@ namespace Robotics.Proxy.Tests
             Assert.Equal(-0.25f, read.ZenithAngle);
             Assert.Equal(9.81f, read.AccelerationMagnitude);
             Assert.Equal(7f, read.FrameNumber);
+        }
+
+        [Fact]
+        public void EveryMessageIsInTheContractsXmlNamespace()
+        {
+            foreach (Type type in typeof(Oak_TiltState).Assembly.GetTypes())
+            {
+                if (typeof(IDssSerializable).IsAssignableFrom(type))
+                {
+                    Assert.Equal(Contract.Identifier, new XmlReflectionImporter().ImportTypeMapping(type).Namespace);
+                }
+            }
         }
 
         [Fact]
