@@ -33,10 +33,11 @@ namespace Robotics.Proxy.Tests
         public void CreatedServicesGetDistinctAddresses()
         {
             ConstructorPort constructor = new ConstructorPort();
+            DsspResponsePort<CreateResponse> askedBeforeTheServiceStarted = Contract.CreateService(constructor);
             new OakTiltService(constructor);
 
             string named = Contract.CreateService(constructor, "tilt").P0.Test().Service;
-            string unnamed = Contract.CreateService(constructor).P0.Test().Service;
+            string unnamed = askedBeforeTheServiceStarted.P0.Test().Service;
             string otherUnnamed = Contract.CreateService(constructor).P0.Test().Service;
 
             Assert.Contains("tilt", named);

@@ -1,6 +1,7 @@
 // Stand-in for the CCR runtime (Microsoft.Ccr.Core), which cannot be had here: only the ports that
 // the proxy, the example and the tests use. There are no arbiters and no dispatchers: a post is handed
-// at once to the receiver attached to the port, or else queued until Test takes it.
+// at once to the receiver attached to the port, or else queued until Test takes it or a receiver is
+// attached.
 using System;
 using System.Collections.Generic;
 
@@ -45,11 +46,15 @@ namespace Microsoft.Ccr.Core
         }
 
         /// <summary>
-        /// Every item posted from now on goes to the receiver.
+        /// The items queued, and every item posted from now on, go to the receiver.
         /// </summary>
         public void Attach(Action<T> receiver)
         {
             _receiver = receiver;
+            while (_queue.Count > 0)
+            {
+                receiver(_queue.Dequeue());
+            }
         }
 
         public void PostUnknownType(object item)

@@ -191,7 +191,8 @@ namespace Microsoft.Dss.Services.Constructor
     /// <summary>
     /// The port of the runtime's constructor service. Once a service is started on it, it answers each
     /// Create for a contract that a service serves with a new address, under which it files that
-    /// service, and any other Create with a Fault. Until then a Create waits on the port.
+    /// service, and any other Create with a Fault. Until then a Create waits on the port, to be answered
+    /// when the first service starts.
     /// </summary>
     public class ConstructorPort : Port<Create>
     {
